@@ -1,19 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public class tileclass
-{
-	public int x,z,t; //tile type 0=wall, 1=floor
-}
-
-public class encounterclass
-{
-	public int x,z,type,hp,treasure;
-	public GameObject g;
-	public bool move,attack,moveN,moveE,moveS,moveW,awake;
-	public Vector3 originalPos,target;
-}
-
 public class gamelogic : MonoBehaviour
 {
 	private data d;
