@@ -62,7 +62,7 @@ public class gamelogic : MonoBehaviour
 	
 	void Start()
 	{
-		EncryptedPlayerPrefs.keys = new string[] {"KEY_PLACEHOLDER_1", "KEY_PLACEHOLDER_2", "KEY_PLACEHOLDER_3", "KEY_PLACEHOLDER_4", "KEY_PLACEHOLDER_5"};
+		EncryptedPlayerPrefs.keys = new string[] {"KEY_PLACEHOLDER_0", "KEY_PLACEHOLDER_1", "KEY_PLACEHOLDER_2", "KEY_PLACEHOLDER_3", "KEY_PLACEHOLDER_4"};
 		Generator (d.levelID);
 		ShowMaze();
 		bool check=true;

@@ -77,7 +77,7 @@ public class menulogic : MonoBehaviour
 	{
 		// The key list is assigned before RollStats and before any preference write in this class,
 		// so SaveChar and the map buttons can rely on it.
-		EncryptedPlayerPrefs.keys = new string[] { "KEY_PLACEHOLDER_1", "KEY_PLACEHOLDER_2", "KEY_PLACEHOLDER_3", "KEY_PLACEHOLDER_4", "KEY_PLACEHOLDER_5" };
+		EncryptedPlayerPrefs.keys = new string[] { "KEY_PLACEHOLDER_0", "KEY_PLACEHOLDER_1", "KEY_PLACEHOLDER_2", "KEY_PLACEHOLDER_3", "KEY_PLACEHOLDER_4" };
 		// Resetting to -1 makes ArtUpdate, reached through RollStats, choose a random portrait.
 		characterArtID = -1;
 		RollStats();
