@@ -1,6 +1,7 @@
 /*
  * Turns this object toward the main camera every frame, or to a fixed rotation when there is no
- * camera; a tap sets the shared buffer while no popup is open.
+ * camera; a tap sets the shared buffer while no popup is open, and opens a chest next to the
+ * player.
  */
 using UnityEngine;
 
@@ -35,6 +36,11 @@ public class look : MonoBehaviour
 		}	
 		if (Vector3.Distance(gameObject.transform.position, gl.player.transform.position) < 1.2f)
 		{
+			int id = gl.encounter.FindIndex(e => e.type == 0 && e.g == gameObject);
+			if (id > -1)
+			{
+				gl.Loot(id);
+			}
 		}
 	}
 }
