@@ -330,7 +330,7 @@ public class data : MonoBehaviour
 
         for (int i = 0; i < 5; i++)
         {
-            if (!hallReady & hallOfFame[i] < 1)
+            if (!hallReady & hallOfFame[i] < 1 & (i == 0 || hallOfFame[i - 1] >= characterXP))
             {
                 hallOfFame[i] = characterXP;
                 hallOfFameSt[i] = characterName + ", " + cRaceTx + " " + cClassTx + " (Lv " + characterLevel + ")";
@@ -1106,6 +1106,15 @@ public class data : MonoBehaviour
         else
         {
             EncryptedPlayerPrefs.SetInt("achTreasureFind", achTreasureFind);
+        }
+
+        if (EncryptedPlayerPrefs.HasKey("achEnemyKilled"))
+        {
+            achEnemyKilled = EncryptedPlayerPrefs.GetInt("achEnemyKilled");
+        }
+        else
+        {
+            EncryptedPlayerPrefs.SetInt("achEnemyKilled", achEnemyKilled);
         }
 
         //itemslots

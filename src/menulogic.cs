@@ -485,6 +485,8 @@ public class menulogic : MonoBehaviour
 					// Dungeon without a character.
 					SaveChar();
 					if (mapSelected) {
+						d.dungeonID = dungeon;
+						EncryptedPlayerPrefs.SetInt("dungeonID", dungeon);
 						Application.LoadLevel("ingame");
 					} else {
 						popup = 6;
