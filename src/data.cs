@@ -165,6 +165,7 @@ public class data : MonoBehaviour
     public void AddXp(int xp)
     {
         characterXP = characterXP + xp;
+        EncryptedPlayerPrefs.SetInt("characterXP", characterXP);
         if (characterXP >= characterXPNextLevel)
         {
             LevelUp();

@@ -2931,6 +2931,7 @@ public class gamelogic : MonoBehaviour
 					fadeTime = Time.time;
 					fade=5;
 					d.characterHealth=d.characterHealthMax;
+					EncryptedPlayerPrefs.SetInt("characterHealth", d.characterHealth);
 				}
 			}	
 		}

@@ -178,6 +178,7 @@ public class jobs
 			play.Settle();
 		}
 		Assert.Equal(play.d.m[boss.type].xp, play.d.characterXP);
+		Assert.Equal(play.d.characterXP, EncryptedPlayerPrefs.GetInt("characterXP"));
 		Assert.DoesNotContain(boss, play.gl.encounter);
 		Assert.False(boss.g);
 		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("achEnemyKilled"));
@@ -259,6 +260,7 @@ public class jobs
 	{
 		play.Dungeon();
 		play.d.characterHealth = 1;
+		EncryptedPlayerPrefs.SetInt("characterHealth", 1);
 		int monsters = play.gl.encounter.Count;
 		play.Run("click Rest", "wait 2.5");
 		if (play.gl.encounter.Count > monsters)
@@ -268,6 +270,7 @@ public class jobs
 		else
 		{
 			Assert.Equal(play.d.characterHealthMax, play.d.characterHealth);
+			Assert.Equal(play.d.characterHealthMax, EncryptedPlayerPrefs.GetInt("characterHealth"));
 		}
 	}
 
