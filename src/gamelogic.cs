@@ -2533,6 +2533,7 @@ public class gamelogic : MonoBehaviour
 			if(GUI.Button(new Rect(sW/16*x, sH/8*y, sW/16*w, sH/8*h), "Start",myStyle))
 			{
 				popup=0;
+				d.dungeonUnlocked=false;
 			}
 			ButtonArtwork(x,y,w,h,0);
 			break;

@@ -304,6 +304,8 @@ public class jobs
 		Assert.Contains(play.d.dungeonName[1] + " unlocked!", play.Run("click Ok", "wait 2"));
 		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("dungeonMax"));
 		Assert.Contains("ACHIEVEMENT_ID_2", PlayGamesPlatform.Instance.achievements.Keys);
+		play.Run("click Start", "click Character", "click Exit to menu", "click Yes", "wait 1");
+		Assert.Contains("Entering layer 3 | Good Luck!", play.Run("click Continue layer 3", "wait 2"));
 	}
 
 	[Fact]
