@@ -573,12 +573,14 @@ public class data : MonoBehaviour
         if (it[id].symbol == true)
         {
             ItemDrop(id);
+            UnEquip(4);
             equipSlot[4] = id;
         }
 
         if (it[id].spellbook == true)
         {
             ItemDrop(id);
+            UnEquip(4);
             equipSlot[4] = id;
         }
 

@@ -1134,7 +1134,7 @@ public class gamelogic : MonoBehaviour
 						}
 						if(x==1 && z==0)
 						{
-							encounter[i].moveE = true;
+							if(checkE)encounter[i].moveE = true;
 						}
 						
 						if(x==1 && z==-1)
@@ -1172,7 +1172,7 @@ public class gamelogic : MonoBehaviour
 						
 						if(x==0 && z==-1)
 						{
-							encounter[i].moveS = true;
+							if(checkS)encounter[i].moveS = true;
 						}
 						
 						if(x==-1 && z==-1)
@@ -1210,7 +1210,7 @@ public class gamelogic : MonoBehaviour
 						
 						if(x==-1 && z==0)
 						{
-							encounter[i].moveW = true;
+							if(checkW)encounter[i].moveW = true;
 						}
 						
 						if(x==-1 && z==1)
@@ -1248,7 +1248,7 @@ public class gamelogic : MonoBehaviour
 						
 						if(x==0 && z==1)
 						{
-							encounter[i].moveN = true;
+							if(checkN)encounter[i].moveN = true;
 						}
 	
 						if(encounter[i].moveN ||encounter[i].moveE ||encounter[i].moveS ||encounter[i].moveW  )
@@ -2173,7 +2173,7 @@ public class gamelogic : MonoBehaviour
 	{
 		if(popup==3)
 		{
-			if(d.inventorySlot[id]>0 && GUI.Button(new Rect(sW/16*x, sH/8*y, sW/16*w, sH/8*h), string.Empty))
+			if(d.inventorySlot[id+(paginator*9)]>0 && GUI.Button(new Rect(sW/16*x, sH/8*y, sW/16*w, sH/8*h), string.Empty))
 			{
 				if(focus==id)
 				{
@@ -2367,6 +2367,7 @@ public class gamelogic : MonoBehaviour
 					d.LeaderboardsAndAchievements(1);
 					d.Unlock();
 					EncryptedPlayerPrefs.SetInt("levelID", d.levelID);
+					waitForInput=false;
 					fadeTime = Time.time;
 					fade=2;
 				}
@@ -2638,7 +2639,7 @@ public class gamelogic : MonoBehaviour
 			SpecText(2,1,12,1,""+d.dungeonName[d.dungeonID]+"\nLayer "+(d.levelID+1),8);
 		}
 		
-		if((int)player.transform.position.x == endX && (int)player.transform.position.z == endZ)
+		if((int)player.transform.position.x == endX && (int)player.transform.position.z == endZ && popup!=2)
 		{
 			popup=1;
 		}

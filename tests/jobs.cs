@@ -235,6 +235,7 @@ public class jobs
 		Assert.Contains("\n1\n", play.Run("click <<"));
 		play.Run("click 620 515");
 		Assert.Equal(new[] { 0, 3 }, new[] { play.d.equipSlot[4], play.d.inventorySlot[0] });
+		Assert.DoesNotContain("[Drop]", play.Run("click >>", "click 1220 315", "click <<"));
 		Assert.Contains("[Drop]", play.Run("click 1220 315"));
 		play.Run("click Equip");
 		Assert.Equal(new[] { 3, 0 }, new[] { play.d.equipSlot[4], play.d.inventorySlot[0] });
@@ -311,6 +312,23 @@ public class jobs
 	[Fact]
 	public void J18_a_fallen_hero_enters_the_hall_and_the_game_returns_to_the_menu()
 	{
+		// The boss waits beside the exit and strikes the hero who steps onto it.
+		play.Dungeon();
+		tileclass exit = play.Exit;
+		tileclass[] beside = play.gl.map.FindAll(t => t.t == 1 && Mathf.Abs(t.x - exit.x) + Mathf.Abs(t.z - exit.z) == 1).ToArray();
+		encounterclass boss = play.gl.encounter[1];
+		boss.x = beside[0].x;
+		boss.z = beside[0].z;
+		boss.g.transform.position = new Vector3(boss.x, 0, boss.z);
+		play.gl.player.transform.position = new Vector3(beside[1].x, 0, beside[1].z);
+		play.Face(exit.x > play.X ? 1 : (exit.x < play.X ? 3 : (exit.z > play.Z ? 0 : 2)));
+		play.d.characterHealth = 1;
+		play.d.characterDefense = 100;
+		string struck = play.Run("key up", "wait 2");
+		Assert.Contains("Game Over", struck);
+		Assert.DoesNotContain("Enter next layer?", struck);
+		play.Run("click Ok", "wait 2");
+		Assert.Equal(0, EncryptedPlayerPrefs.GetInt("levelID"));
 		play.Fall();
 		Assert.Contains("Game Over", play.Run("wait 0.1"));
 		Assert.Equal(0, EncryptedPlayerPrefs.GetInt("characterIsReady"));

@@ -106,6 +106,7 @@ public class rules
 		Assert.Equal(0, EncryptedPlayerPrefs.GetInt("inventorySlot0"));
 		d.ItemAdd(1);
 		d.ItemEquip(1);
+		Assert.Equal(5, d.inventorySlot[0]);
 		d.UnEquip(4);
 		Assert.Equal(1, d.equipSlot[4]);
 	}
