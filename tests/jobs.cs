@@ -321,7 +321,7 @@ public class jobs
 		boss.z = beside[0].z;
 		boss.g.transform.position = new Vector3(boss.x, 0, boss.z);
 		play.gl.player.transform.position = new Vector3(beside[1].x, 0, beside[1].z);
-		play.Face(exit.x > play.X ? 1 : (exit.x < play.X ? 3 : (exit.z > play.Z ? 0 : 2)));
+		play.Face(play.Toward(exit.x, exit.z));
 		play.d.characterHealth = 1;
 		play.d.characterDefense = 100;
 		string struck = play.Run("key up", "wait 2");

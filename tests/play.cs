@@ -212,7 +212,7 @@ public class play
 		Die();
 	}
 
-	static int Toward(int x, int z)
+	public static int Toward(int x, int z)
 	{
 		Dictionary<(int, int), int> far = new Dictionary<(int, int), int>();
 		far[(x, z)] = 0;
