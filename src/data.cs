@@ -470,16 +470,16 @@ public class data : MonoBehaviour
 
     public void ItemAdd(int id)
     {
-        bool dropped = false;
+        bool possess = false;
         for (int i = 0; i < equipSlot.Length; i++)
         {
-            if (equipSlot[i] == id) dropped = true;
+            if (equipSlot[i] == id) possess = true;
         }
         for (int i = 0; i < inventorySlot.Length; i++)
         {
-            if (inventorySlot[i] == id) dropped = true;
+            if (inventorySlot[i] == id) possess = true;
         }
-        if (!dropped)
+        if (!possess)
         {
             int pos = 0;
             for (int i = inventorySlot.Length - 1; i > -1; i--)
@@ -868,8 +868,8 @@ public class data : MonoBehaviour
     public void NameGenerator()
     {
         UnityEngine.Random.seed = (int)(Time.time * 10000);
-        int voiture3 = UnityEngine.Random.Range(0, 5);
-        switch (voiture3)
+        int pattern = UnityEngine.Random.Range(0, 5);
+        switch (pattern)
         {
             case 1:
                 characterNameTemp = nameFirst[(int)UnityEngine.Random.Range(0, nameFirst.Count)] + nameMiddle[(int)UnityEngine.Random.Range(0, nameMiddle.Count)] + nameLast[(int)UnityEngine.Random.Range(0, nameLast.Count)];
