@@ -415,7 +415,7 @@ public class data : MonoBehaviour
                 allPossible.Add(i);
             }
         }
-        if (allPossible.Count > 0) val = allPossible[(int)UnityEngine.Random.Range(0, allPossible.Count)];
+        if (allPossible.Count > 0) val = allPossible[UnityEngine.Random.Range(0, allPossible.Count)];
         return val;
     }
 
@@ -872,16 +872,16 @@ public class data : MonoBehaviour
         switch (pattern)
         {
             case 1:
-                characterNameTemp = nameFirst[(int)UnityEngine.Random.Range(0, nameFirst.Count)] + nameMiddle[(int)UnityEngine.Random.Range(0, nameMiddle.Count)] + nameLast[(int)UnityEngine.Random.Range(0, nameLast.Count)];
+                characterNameTemp = nameFirst[UnityEngine.Random.Range(0, nameFirst.Count)] + nameMiddle[UnityEngine.Random.Range(0, nameMiddle.Count)] + nameLast[UnityEngine.Random.Range(0, nameLast.Count)];
                 break;
             case 2:
-                characterNameTemp = nameFirst[(int)UnityEngine.Random.Range(0, nameFirst.Count)] + " " + nameLast[(int)UnityEngine.Random.Range(0, nameLast.Count)];
+                characterNameTemp = nameFirst[UnityEngine.Random.Range(0, nameFirst.Count)] + " " + nameLast[UnityEngine.Random.Range(0, nameLast.Count)];
                 break;
             case 3:
-                characterNameTemp = nameLast[(int)UnityEngine.Random.Range(0, nameLast.Count)];
+                characterNameTemp = nameLast[UnityEngine.Random.Range(0, nameLast.Count)];
                 break;
             default:
-                characterNameTemp = nameFirst[(int)UnityEngine.Random.Range(0, nameFirst.Count)];
+                characterNameTemp = nameFirst[UnityEngine.Random.Range(0, nameFirst.Count)];
                 break;
         }
     }
@@ -1643,19 +1643,19 @@ public class data : MonoBehaviour
             switch (mx)
             {
                 case 1:
-                    dungeonName[i] = dungeonFirst[(int)UnityEngine.Random.Range(0, dungeonFirst.Count)] + " of the " + dungeonLast[(int)UnityEngine.Random.Range(0, dungeonLast.Count)];
+                    dungeonName[i] = dungeonFirst[UnityEngine.Random.Range(0, dungeonFirst.Count)] + " of the " + dungeonLast[UnityEngine.Random.Range(0, dungeonLast.Count)];
                     break;
                 case 2:
-                    dungeonName[i] = dungeonLast[(int)UnityEngine.Random.Range(0, dungeonLast.Count)] + "'s " + dungeonFirst[(int)UnityEngine.Random.Range(0, dungeonFirst.Count)];
+                    dungeonName[i] = dungeonLast[UnityEngine.Random.Range(0, dungeonLast.Count)] + "'s " + dungeonFirst[UnityEngine.Random.Range(0, dungeonFirst.Count)];
                     break;
                 case 3:
-                    dungeonName[i] = dungeonMiddle[(int)UnityEngine.Random.Range(0, dungeonMiddle.Count)] + " " + dungeonFirst[(int)UnityEngine.Random.Range(0, dungeonFirst.Count)];
+                    dungeonName[i] = dungeonMiddle[UnityEngine.Random.Range(0, dungeonMiddle.Count)] + " " + dungeonFirst[UnityEngine.Random.Range(0, dungeonFirst.Count)];
                     break;
                 case 4:
-                    dungeonName[i] = "The " + dungeonMiddle[(int)UnityEngine.Random.Range(0, dungeonMiddle.Count)] + " " + dungeonFirst[(int)UnityEngine.Random.Range(0, dungeonFirst.Count)];
+                    dungeonName[i] = "The " + dungeonMiddle[UnityEngine.Random.Range(0, dungeonMiddle.Count)] + " " + dungeonFirst[UnityEngine.Random.Range(0, dungeonFirst.Count)];
                     break;
                 default:
-                    dungeonName[i] = dungeonFirst[(int)UnityEngine.Random.Range(0, dungeonFirst.Count)] + " of the " + dungeonMiddle[(int)UnityEngine.Random.Range(0, dungeonMiddle.Count)] + " " + dungeonLast[(int)UnityEngine.Random.Range(0, dungeonLast.Count)];
+                    dungeonName[i] = dungeonFirst[UnityEngine.Random.Range(0, dungeonFirst.Count)] + " of the " + dungeonMiddle[UnityEngine.Random.Range(0, dungeonMiddle.Count)] + " " + dungeonLast[UnityEngine.Random.Range(0, dungeonLast.Count)];
                     break;
             }
         }

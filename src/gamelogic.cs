@@ -1644,7 +1644,7 @@ public class gamelogic : MonoBehaviour
 		
 		if(d.characterClass==2)
 		{
-			range=(int)(range/2);
+			range=range/2;
 		}
 		for (int i=0; i<encounter.Count; i++)
 		{
@@ -1771,13 +1771,13 @@ public class gamelogic : MonoBehaviour
 				if(turnR==true || turnL==true)
 				{
 					buffer=0;
-					player.transform.eulerAngles=new Vector3(0,Mathf.LerpAngle((float) originalDir,(float) targetDir,(Time.time-inputTime)*turnSpeed),0);
+					player.transform.eulerAngles=new Vector3(0,Mathf.LerpAngle(originalDir,targetDir,(Time.time-inputTime)*turnSpeed),0);
 					
 					if(facingN==true)
 					{
-						if(Mathf.Abs(Mathf.DeltaAngle(player.transform.eulerAngles.y, (float) targetDir))<0.001f)
+						if(Mathf.Abs(Mathf.DeltaAngle(player.transform.eulerAngles.y, targetDir))<0.001f)
 						{
-							player.transform.eulerAngles=new Vector3(0,(float) targetDir,0);
+							player.transform.eulerAngles=new Vector3(0,targetDir,0);
 							facingN=false;
 							if(turnL==true)
 							{
@@ -1793,9 +1793,9 @@ public class gamelogic : MonoBehaviour
 					}
 					else if(facingS==true)
 					{
-						if(Mathf.Abs(Mathf.DeltaAngle(player.transform.eulerAngles.y, (float) targetDir))<0.001f)
+						if(Mathf.Abs(Mathf.DeltaAngle(player.transform.eulerAngles.y, targetDir))<0.001f)
 						{
-							player.transform.eulerAngles=new Vector3(0,(float) targetDir,0);
+							player.transform.eulerAngles=new Vector3(0,targetDir,0);
 							facingS=false;
 							if(turnL==true)
 							{
@@ -1811,9 +1811,9 @@ public class gamelogic : MonoBehaviour
 					}
 					else if(facingE==true)
 					{
-						if(Mathf.Abs(Mathf.DeltaAngle(player.transform.eulerAngles.y, (float) targetDir))<0.001f)
+						if(Mathf.Abs(Mathf.DeltaAngle(player.transform.eulerAngles.y, targetDir))<0.001f)
 						{
-							player.transform.eulerAngles=new Vector3(0,(float) targetDir,0);
+							player.transform.eulerAngles=new Vector3(0,targetDir,0);
 							facingE=false;
 							if(turnL==true)
 							{
@@ -1829,9 +1829,9 @@ public class gamelogic : MonoBehaviour
 					}
 					else if(facingW==true)
 					{
-						if(Mathf.Abs(Mathf.DeltaAngle(player.transform.eulerAngles.y, (float) targetDir))<0.001f)
+						if(Mathf.Abs(Mathf.DeltaAngle(player.transform.eulerAngles.y, targetDir))<0.001f)
 						{
-							player.transform.eulerAngles=new Vector3(0,(float) targetDir,0);
+							player.transform.eulerAngles=new Vector3(0,targetDir,0);
 							facingW=false;
 							if(turnL==true)
 							{
@@ -2401,7 +2401,7 @@ public class gamelogic : MonoBehaviour
 				paginator--;
 				if(paginator<0)
 				{
-					paginator=(int)((d.inventorySlot.Length-1)/9);
+					paginator=(d.inventorySlot.Length-1)/9;
 				}
 			}
 			ButtonArtwork(x,y,w,h,1);
@@ -2411,7 +2411,7 @@ public class gamelogic : MonoBehaviour
 			if(GUI.Button(new Rect(sW/16*x, sH/8*y, sW/16*w, sH/8*h), ">>",myStyle))
 			{
 				paginator++;
-				if(paginator>(int)((d.inventorySlot.Length-1)/9))
+				if(paginator>(d.inventorySlot.Length-1)/9)
 				{
 					paginator=0;
 				}

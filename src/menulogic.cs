@@ -85,14 +85,14 @@ public class menulogic : MonoBehaviour
 		// The map opens on the last saved dungeon, and the view starts there instead of easing in.
 		dungeon = d.dungeonID;
 		// Example: dungeon 0 gives (0, 0.1); dungeon 1 gives about (0.184, 0.054).
-		dungeonCoordsNew = new Vector2((float)(dungeon)/10f+Mathf.Sin(dungeon)/10f, Mathf.Cos(dungeon)/10f);
+		dungeonCoordsNew = new Vector2(dungeon/10f+Mathf.Sin(dungeon)/10f, Mathf.Cos(dungeon)/10f);
 		dungeonCoords = dungeonCoordsNew;
 	}
 
 	void Update()
 	{
 		// Recomputed every frame because the Prev and Next buttons change dungeon directly.
-		dungeonCoordsNew = new Vector2((float)(dungeon)/10f+Mathf.Sin(dungeon)/10f, Mathf.Cos(dungeon)/10f);
+		dungeonCoordsNew = new Vector2(dungeon/10f+Mathf.Sin(dungeon)/10f, Mathf.Cos(dungeon)/10f);
 		// Each frame the view covers a deltaTime fraction of the remaining distance, so it slows
 		// near the target; at 60 frames per second that is about 1.7 percent per frame. Movement
 		// stops below 0.0098, just under the 0.01 that OnGUI needs before it shows the door, so a
