@@ -1735,7 +1735,6 @@ public class gamelogic : MonoBehaviour
 	
 	void FixedUpdate() 
 	{
-		Vector3 tmp = new Vector3(0,0,0);
 		int x = (int)player.transform.position.x;
 		int z = (int)player.transform.position.z;
 		
@@ -2055,8 +2054,6 @@ public class gamelogic : MonoBehaviour
 			playerCamMap.transform.eulerAngles = new Vector3(90,0,0);
 		}	
 		
-		int x = (int)player.transform.position.x;
-		int z = (int)player.transform.position.z;
 		up = false;
 		left = false;
 		right=false;
