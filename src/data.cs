@@ -329,7 +329,7 @@ public class data : MonoBehaviour
 
         Debug.Log("characterLevel 0-e?:" + characterLevel);
 
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < hallOfFame.Length; i++)
         {
             if (!hallReady & hallOfFame[i] < 1 & (i == 0 || hallOfFame[i - 1] >= characterXP))
             {
@@ -395,7 +395,7 @@ public class data : MonoBehaviour
             hallReady = true;
         }
 
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < hallOfFame.Length; i++)
         {
             EncryptedPlayerPrefs.SetInt("hallOfFame" + i, hallOfFame[i]);
             EncryptedPlayerPrefs.SetString("hallOfFameSt" + i, hallOfFameSt[i]);
@@ -1149,7 +1149,7 @@ public class data : MonoBehaviour
         }
 
         //leaderboard
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < hallOfFame.Length; i++)
         {
             if (EncryptedPlayerPrefs.HasKey("hallOfFame" + i))
             {

@@ -630,9 +630,9 @@ public class menulogic : MonoBehaviour
 			SpecBox(5f, 1.25f, 5.75f, 1f);
 			SpecText(5f, 1.5f, 5.75f, 6.5f, "Hall of Heroes", 8);
 			
-			// Only the first five hall entries are read, each on its own half-row; a slot whose
-			// value is 0 or less is skipped and leaves a gap.
-			for (int i = 0; i < 5; i++) {
+			// Each hall entry goes on its own half-row; a slot whose value is 0 or less is skipped
+			// and leaves a gap.
+			for (int i = 0; i < d.hallOfFame.Length; i++) {
 				if (d.hallOfFame[i] > 0) {
 					SpecText(1.5f, 2.5f+i*0.5f, 13f, 6.5f, d.hallOfFameSt[i], 8);
 				}
